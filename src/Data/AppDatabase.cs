@@ -11,6 +11,7 @@ namespace Velralio.Data
         {
             // DateTime columns are stored as ticks; other connections must use the same setting.
             Db = new SQLiteAsyncConnection(dbPath, storeDateTimeAsTicks: true);
+            Db.CreateTablesAsync<Client, Debt, Product>().Wait();
         }
     }
 }

@@ -1,0 +1,32 @@
+using Velralio.Data;
+using Velralio.Helpers;
+using Velralio.Repositories;
+using Velralio.Services;
+using Velralio.ViewModels.ClientPages;
+using Velralio.Views;
+
+namespace Velralio
+{
+    public static class MauiProgram
+    {
+        public static MauiApp CreateMauiApp()
+        {
+            var builder = MauiApp.CreateBuilder();
+            builder.UseMauiApp<App>();
+
+            builder.Services.AddSingleton(_ => new AppDatabase(DatabaseHelper.GetDatabasePath("velralio.db3")));
+            builder.Services.AddSingleton<IClientRepository, ClientRepository>();
+            builder.Services.AddSingleton<IDebtRepository, DebtRepository>();
+            builder.Services.AddSingleton<IProductRepository, ProductRepository>();
+            builder.Services.AddSingleton<ClientService>();
+            builder.Services.AddSingleton<DebtService>();
+            builder.Services.AddSingleton<ProductService>();
+
+            // Shell makes every page through DI, so each page and its view model is registered here.
+            builder.Services.AddTransient<MainViewModel>();
+            builder.Services.AddTransient<Main>();
+
+            return builder.Build();
+        }
+    }
+}
