@@ -4,6 +4,7 @@ using Velralio.Repositories;
 using Velralio.Services;
 using Velralio.ViewModels.ClientPages;
 using Velralio.Views;
+using Velralio.Views.Clients;
 
 namespace Velralio
 {
@@ -25,6 +26,10 @@ namespace Velralio
             // Shell makes every page through DI, so each page and its view model is registered here.
             builder.Services.AddTransient<MainViewModel>();
             builder.Services.AddTransient<Main>();
+            builder.Services.AddTransient<ClientsViewModel>();
+            builder.Services.AddTransient<ClientsPage>();
+            builder.Services.AddTransient<ClientDetailsViewModel>();
+            builder.Services.AddTransient<ClientDetailsPage>();
 
             return builder.Build();
         }

@@ -4,12 +4,6 @@ namespace Velralio.Views
     public class About : ContentPage { }
 }
 
-namespace Velralio.Views.Clients
-{
-    public class ClientsPage : ContentPage { }
-    public class ClientDetailsPage : ContentPage { }
-}
-
 namespace Velralio.Views.Products
 {
     public class ProductsPage : ContentPage { }

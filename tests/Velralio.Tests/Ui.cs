@@ -26,6 +26,18 @@ public static class Ui
 
     public static void Click(string text) => Find<Button>(b => b.Text == text).SendClicked();
 
+    /// <summary>Taps the row that shows the text, as a finger does.</summary>
+    public static void Tap(string text)
+    {
+        Element? row = Find<Label>(l => l.Text == text);
+        while (row is View view && !view.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+            row = row.Parent;
+        var tap = ((View)row!).GestureRecognizers.OfType<TapGestureRecognizer>().First();
+        tap.Command.Execute(tap.CommandParameter);
+    }
+
+    public static async Task Shows<TPage>() => await Until(() => PhoneHost.CurrentPage is TPage);
+
     public static void Type(string placeholder, string text) => Find<Entry>(e => e.Placeholder == placeholder).Text = text;
 
     /// <summary>Waits for what the page does on its own (appearing, async commands) to show.</summary>
