@@ -3,8 +3,10 @@ using Velralio.Helpers;
 using Velralio.Repositories;
 using Velralio.Services;
 using Velralio.ViewModels.ClientPages;
+using Velralio.ViewModels.ProductPages;
 using Velralio.Views;
 using Velralio.Views.Clients;
+using Velralio.Views.Products;
 
 namespace Velralio
 {
@@ -30,6 +32,10 @@ namespace Velralio
             builder.Services.AddTransient<ClientsPage>();
             builder.Services.AddTransient<ClientDetailsViewModel>();
             builder.Services.AddTransient<ClientDetailsPage>();
+            builder.Services.AddTransient<ProductsViewModel>();
+            builder.Services.AddTransient<ProductsPage>();
+            builder.Services.AddTransient<ProductDetailsViewModel>();
+            builder.Services.AddTransient<ProductDetailsPage>();
 
             return builder.Build();
         }

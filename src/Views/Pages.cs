@@ -6,8 +6,6 @@ namespace Velralio.Views
 
 namespace Velralio.Views.Products
 {
-    public class ProductsPage : ContentPage { }
-    public class ProductDetailsPage : ContentPage { }
     public class SelectProductsPage : ContentPage { }
 }
 
