@@ -3,9 +3,11 @@ using Velralio.Helpers;
 using Velralio.Repositories;
 using Velralio.Services;
 using Velralio.ViewModels.ClientPages;
+using Velralio.ViewModels.DebtPages;
 using Velralio.ViewModels.ProductPages;
 using Velralio.Views;
 using Velralio.Views.Clients;
+using Velralio.Views.Debts;
 using Velralio.Views.Products;
 
 namespace Velralio
@@ -36,6 +38,15 @@ namespace Velralio
             builder.Services.AddTransient<ProductsPage>();
             builder.Services.AddTransient<ProductDetailsViewModel>();
             builder.Services.AddTransient<ProductDetailsPage>();
+            builder.Services.AddTransient<SelectProductsPage>();
+            builder.Services.AddTransient<AddDebtViewModel>();
+            builder.Services.AddTransient<AddDebtPage>();
+            builder.Services.AddTransient<DebtsViewModel>();
+            builder.Services.AddTransient<DebtsPage>();
+            builder.Services.AddTransient<DetailDebtViewModel>();
+            builder.Services.AddTransient<DetailDebtPage>();
+            builder.Services.AddTransient<PaidDebtViewModel>();
+            builder.Services.AddTransient<PaidDebtPage>();
 
             return builder.Build();
         }

@@ -57,7 +57,7 @@ namespace Velralio.Services
                     return false;
             }
 
-             _repo.InsertAsync(debt);
+            await _repo.InsertAsync(debt);
             return true;
         }
 

@@ -38,6 +38,15 @@ public partial class ProductsViewModel : ObservableObject
         await Shell.Current.GoToAsync($"productDetails?productId={product.ID}");
     }
 
+    /// <summary>
+    /// On SelectProductsPage: goes back handing the product to AddDebtPage.
+    /// </summary>
+    [RelayCommand]
+    private async Task SelectProduct(Product product)
+    {
+        await Shell.Current.GoToAsync("..", new Dictionary<string, object> { ["product"] = product });
+    }
+
     [RelayCommand]
     private async Task DeleteProduct(Product product)
     {
