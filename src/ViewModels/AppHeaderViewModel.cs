@@ -15,6 +15,9 @@ public partial class AppHeaderViewModel : ObservableObject
     public AppHeaderViewModel()
     {
         LoadLockIcon();
+        // The icon follows the PIN when the user comes back from ChangePasswordPage.
+        if (Shell.Current is Shell shell)
+            shell.Navigated += (_, _) => LoadLockIcon();
     }
 
     private async void LoadLockIcon()

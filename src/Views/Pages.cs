@@ -3,9 +3,3 @@ namespace Velralio.Views
 {
     public class About : ContentPage { }
 }
-
-namespace Velralio.Views.Security
-{
-    public class ChangePasswordPage : ContentPage { }
-    public class VerifyPinPage : ContentPage { }
-}
