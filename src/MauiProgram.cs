@@ -27,7 +27,7 @@ namespace Velralio
             builder.Services.AddSingleton<DebtService>();
             builder.Services.AddSingleton<ProductService>();
 
-            // Shell makes every page through DI, so each page and its view model is registered here.
+            // Shell makes pages through DI: each page that takes a view model is registered with it.
             builder.Services.AddTransient<MainViewModel>();
             builder.Services.AddTransient<Main>();
             builder.Services.AddTransient<ClientsViewModel>();
