@@ -43,7 +43,9 @@ public static class Ui
     /// <summary>Waits for what the page does on its own (appearing, async commands) to show.</summary>
     public static async Task Until(Func<bool> condition)
     {
-        for (int i = 0; i < 100 && !condition(); i++)
+        // A page that is still loading may change its children while they are read.
+        bool Check() { try { return condition(); } catch (InvalidOperationException) { return false; } }
+        for (int i = 0; i < 100 && !Check(); i++)
             await Task.Delay(50);
         Assert.True(condition());
     }
