@@ -9,7 +9,7 @@ namespace Velralio.ViewModels.ClientPages;
 public partial class ClientDetailsViewModel : ObservableObject, IQueryAttributable
 {
     private readonly ClientService _clientService;
-    private Client? _client;
+    private string? _clientId;
 
     [ObservableProperty]
     private string fullName = "";
@@ -30,9 +30,13 @@ public partial class ClientDetailsViewModel : ObservableObject, IQueryAttributab
         if (!query.TryGetValue("clientId", out var id))
             return;
 
-        _client = await _clientService.GetClientByIdAsync(id.ToString()!);
-        FullName = _client?.FullName ?? "";
-        Phone = _client?.Phone ?? "";
+        var client = await _clientService.GetClientByIdAsync(id.ToString()!);
+        if (client is null)
+            return;
+
+        _clientId = client.ID;
+        FullName = client.FullName;
+        Phone = client.Phone;
     }
 
     [RelayCommand]
@@ -40,15 +44,13 @@ public partial class ClientDetailsViewModel : ObservableObject, IQueryAttributab
     {
         try
         {
-            if (_client is null)
-            {
-                // Client.ID is not generated, so a new client gets a new Guid.
-                await _clientService.AddClientAsync(new Client { ID = Guid.NewGuid().ToString(), FullName = FullName, Phone = Phone });
-            }
+            // Client.ID is not generated, so a new client gets a new Guid.
+            var client = new Client { ID = _clientId ?? Guid.NewGuid().ToString(), FullName = FullName, Phone = Phone };
+
+            if (_clientId is null)
+                await _clientService.AddClientAsync(client);
             else
-            {
-                await _clientService.UpdateClientAsync(new Client { ID = _client.ID, FullName = FullName, Phone = Phone });
-            }
+                await _clientService.UpdateClientAsync(client);
             await Shell.Current.GoToAsync("..");
         }
         catch (Exception ex)
