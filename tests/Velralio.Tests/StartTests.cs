@@ -14,7 +14,7 @@ public class StartTests
         var page = Ui.Start(Ui.NewPhone());
 
         Assert.IsType<Main>(page);
-        Assert.Contains("ِCredit book", Ui.Texts);
+        Assert.Contains("Credit book", Ui.Texts);
         Assert.Contains("Customers", Ui.Texts);
         Assert.Contains("© Melterio — All rights reserved", Ui.Texts);
         Assert.Equal(FlowDirection.LeftToRight, PhoneHost.Window.Page!.FlowDirection);

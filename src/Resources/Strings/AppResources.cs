@@ -84,8 +84,8 @@ namespace Velralio.Resources.Strings
 
             // Navigation / General
             ["Home"] = "Home",
-            ["VelralioCredit"] = "ِCredit book",
-            ["AddPayement"] = "ِAdd payement",
+            ["VelralioCredit"] = "Credit book",
+            ["AddPayement"] = "Add payement",
 
             ["Dashboard"] = "Dashboard",
             ["Clients"] = "Clients",
@@ -136,7 +136,7 @@ namespace Velralio.Resources.Strings
             ["AddClient"] = "Add client",
             ["EditClient"] = "Edit client",
             ["ClientDetails"] = "Client details",
-            ["ClientName"] = "Nom Client",
+            ["ClientName"] = "Client Name",
             ["Customers"] = "Customers",
 
             // Add / Edit Product
@@ -204,8 +204,8 @@ namespace Velralio.Resources.Strings
 
             // Navigation / General
             ["Home"] = "Accueil",
-            ["VelralioCredit"] = "ِCarnet de crédit",
-            ["AddPayement"] = "ِAjouter payement",
+            ["VelralioCredit"] = "Carnet de crédit",
+            ["AddPayement"] = "Ajouter payement",
 
             ["Dashboard"] = "Tableau de bord",
             ["Clients"] = "Clients",
@@ -257,7 +257,7 @@ namespace Velralio.Resources.Strings
             ["AddClient"] = "Ajouter un client",
             ["EditClient"] = "Modifier le client",
             ["ClientDetails"] = "Détails du client",
-            ["ClientName"] = "Client Name ",
+            ["ClientName"] = "Nom Client",
             ["Customers"] = "Client",
 
             // Add / Edit Product
@@ -324,7 +324,7 @@ namespace Velralio.Resources.Strings
             // Navigation
             ["Home"] = "الرئيسية",
             ["VelralioCredit"] = "كرني الديون",
-            ["AddPayement"] = "ِأضف دفع",
+            ["AddPayement"] = "أضف دفع",
             ["Dashboard"] = "لوحة التحكم",
             ["Clients"] = "الزبائن",
             ["Products"] = "المنتجات",
