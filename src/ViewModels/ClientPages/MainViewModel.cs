@@ -63,9 +63,10 @@ public partial class MainViewModel : ObservableObject
                 TotalDebt = total
             };
 
-            Clients.Add(vm);
             AllClients.Add(vm);
         }
+
+        ApplyFilter();
     }
 
     [RelayCommand]
