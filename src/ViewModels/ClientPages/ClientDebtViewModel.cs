@@ -21,7 +21,7 @@ public partial class ClientDebtViewModel : ObservableObject
     }
 
     [RelayCommand] 
-    public async void  DebtsCleint()
+    public async void  DebtsClient()
     {
         await Shell.Current.GoToAsync($"debts?clientId={ClientId}");
     }
