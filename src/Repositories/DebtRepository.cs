@@ -29,10 +29,9 @@ namespace Velralio.Repositories
         /// </summary>
         public async Task<decimal> GetTotalDebtClientAsync(string clientId)
         {
-            var total = await _db.ExecuteScalarAsync<decimal>(
+            return await _db.ExecuteScalarAsync<decimal>(
          "SELECT IFNULL(SUM(Amount), 0) FROM Debts WHERE Client_id = ?",
          clientId);
-            return total;
         }
         public Task<int> InsertAsync(Debt debt)
             => _db.InsertAsync(debt);

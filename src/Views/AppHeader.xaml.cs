@@ -17,6 +17,6 @@ public partial class AppHeader : ContentView
     /// </summary>
     private async void AboutBtn_Clicked(object sender, EventArgs e)
     {
-        await Shell.Current.GoToAsync($"about");
+        await Shell.Current.GoToAsync("about");
     }
 }

@@ -15,8 +15,7 @@ namespace Velralio.Resources.Strings
         /// </summary>
         public static void Next()
         {
-            var cur = Current;
-            var idx = System.Array.IndexOf(Langs, cur);
+            var idx = System.Array.IndexOf(Langs, Current);
             if (idx < 0) idx = 0;
             var next = Langs[(idx + 1) % Langs.Length];
 
